@@ -1,0 +1,30 @@
+using System;
+using System.ComponentModel;
+
+namespace LFS_RulesController.Converters
+{
+    /// <summary>
+    /// Shows a Player as an expandable node in the property grid. It reports that it can convert
+    /// from string and to Player.
+    /// </summary>
+    public class PlayerConverter : ExpandableObjectConverter
+    {
+        public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
+        {
+            if (destinationType == typeof(Player))
+            {
+                return true;
+            }
+            return base.CanConvertTo(context, destinationType);
+        }
+
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            if (sourceType == typeof(string))
+            {
+                return true;
+            }
+            return base.CanConvertFrom(context, sourceType);
+        }
+    }
+}

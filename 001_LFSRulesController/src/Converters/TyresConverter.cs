@@ -1,0 +1,29 @@
+using System;
+using FullMotion.LiveForSpeed.InSim.Enums;
+using System.ComponentModel;
+
+namespace LFS_RulesController.Converters
+{
+    public class TyresConverter : ExpandableObjectConverter
+    {
+        public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
+        {
+            // True only when the destination is this converter's own type; every other
+            // destination, including string, goes to the expandable base.
+            if (destinationType == typeof(TyresConverter))
+                return true;
+
+            return base.CanConvertTo(context, destinationType);
+        }
+
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            // Claims string sources, but no ConvertFrom override exists, so parsing goes to the
+            // base.
+            if (sourceType == typeof(string))
+                return true;
+
+            return base.CanConvertFrom(context, sourceType);
+        }
+    }
+}
