@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using FullMotion.LiveForSpeed.InSim.Classes;
 
 namespace LFS_RulesController
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using FullMotion.LiveForSpeed.InSim;
-using FullMotion.LiveForSpeed.InSim.Classes;
 
 using LFS_RulesController.Rules;
 using LFS_RulesController.Converters;

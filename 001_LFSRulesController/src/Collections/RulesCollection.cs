@@ -11,6 +11,7 @@ namespace LFS_RulesController.Collections
 {
     // System.Collections.CollectionBase implements IList
     [TypeConverter(typeof(RulesCollectionConverter))]
+    [Editor(typeof(RulesCollectionEditor), typeof(System.Drawing.Design.UITypeEditor))]
     public class RulesCollection : CollectionBase, ICustomTypeDescriptor
     {
         /// <summary>

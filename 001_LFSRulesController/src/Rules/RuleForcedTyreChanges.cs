@@ -118,11 +118,11 @@ namespace LFS_RulesController.Rules
             {
                 // The message text has to be set with /rcm before /rcm_ply shows it to that
                 // driver. On pitlane exit, /rcc_ply clears it again.
-                case FullMotion.LiveForSpeed.InSim.Enums.Pitlane.Enter:
+                case FullMotion.LiveForSpeed.InSim.Enums.Pitlane.EnteredPitlane:
                     _insimCon.insimHandler.SendMessage("/rcm REMEMBER CHANGING TYRES!!!");
                     _insimCon.insimHandler.SendMessage("/rcm_ply " + player.Name.ToString());
                     break;
-                case FullMotion.LiveForSpeed.InSim.Enums.Pitlane.Exit:
+                case FullMotion.LiveForSpeed.InSim.Enums.Pitlane.LeftPitlane:
                     _insimCon.insimHandler.SendMessage("/rcc_ply " + player.Name.ToString());
                     break;
             }
