@@ -56,6 +56,7 @@ namespace LFS_RulesController
             _insimHandler.RaceTrackPlayerLeave += new FullMotion.LiveForSpeed.InSim.EventHandlers.RaceTrackPlayerLeaveHandler(handler_RaceTrackPlayerLeave);
             _insimHandler.RaceTrackPlayerPits += new FullMotion.LiveForSpeed.InSim.EventHandlers.RaceTrackPlayerPitsHandler(handler_RaceTrackPlayerPits);
             _insimHandler.RaceTrackPlayerPitlane += new FullMotion.LiveForSpeed.InSim.EventHandlers.RaceTrackPlayerPitlaneHandler(handler_RaceTrackPlayerPitlane);
+            _insimHandler.RaceTrackPlayerLap += new FullMotion.LiveForSpeed.InSim.EventHandlers.RaceTrackPlayerLapHandler(handler_RaceTrackPlayerLap);
 
         }
         [Category("settings"), Browsable(true)]
@@ -264,6 +265,14 @@ namespace LFS_RulesController
         }
         // Will called when a player enters / leaves the pitlane
         private void handler_RaceTrackPlayerPitlane(InSimHandler sender, RaceTrackPlayerPitlane e)
+        {
+            Player player = _playerList.getPlayerByID(e.PlayerId);
+            player.UpdateWith(e);
+            if (OnPlayerDataUpdate != null)
+                OnPlayerDataUpdate(player);
+        }
+        // Will called when a player completes a lap
+        private void handler_RaceTrackPlayerLap(InSimHandler sender, RaceTrackPlayerLap e)
         {
             Player player = _playerList.getPlayerByID(e.PlayerId);
             player.UpdateWith(e);

@@ -180,6 +180,7 @@ namespace LFS_RulesController
         private void connectToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Logger.setDefaultChannel("connectLog");
+            button_connect_Click(sender, e);
         }
 
         private void disconnectToolStripMenuItem_Click(object sender, EventArgs e)

@@ -169,11 +169,13 @@ namespace LFS_RulesController
         /// <param name="part"></param>
         public void AddEventPart(RaceEventPart part)
         {
+            part.OnNewViolation += _eventPartNewViolationHandler;
             _eventParts.Add(part);
         }
 
         public void RemoveEventPart(RaceEventPart part)
         {
+            part.OnNewViolation -= _eventPartNewViolationHandler;
             _eventParts.Remove(part);
         }
 
@@ -211,8 +213,7 @@ namespace LFS_RulesController
 
         private void eventPart_newViolationRaised(object sender, RuleViolation violation)
         {
-            // Not subscribed to any part in the code shown; throws if the violated rule's Name is
-            // null.
+            // Subscribed to every part in AddEventPart; throws if the violated rule's Name is null.
             Utils.Logging.Logger.WriteLine("violation received in RaceEvent: " + violation.ViolatedRule.Name.ToString());
         }
 

@@ -231,10 +231,12 @@ namespace LFS_RulesController
         }
 
         /// <summary>
-        /// Forwards violations from any rule as coming from this part; the sending rule is dropped.
+        /// Collects violations from any rule and forwards them as coming from this part; the
+        /// sending rule is dropped.
         /// </summary>
         protected void rule_OnNewRuleViolation(object sender, RuleViolation v)
         {
+            _violations.Add(v);
             callNewViolationHandlers(v);
         }
 

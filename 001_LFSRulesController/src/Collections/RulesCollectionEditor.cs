@@ -9,15 +9,12 @@ namespace LFS_RulesController.Collections {
     /// </summary>
     public class RulesCollectionEditor : CollectionEditor {
         private InsimConnection _insimCon = null;
-        private Type[] types;
+        // A new rule class appears in the editor only once it is added to this array. It is built
+        // here because the base constructor already asks for it through CreateNewItemTypes.
+        private Type[] types = new Type[] { typeof(RuleForcedPitstops), typeof(RuleForcedTyreChanges) };
 
         public RulesCollectionEditor()
             : base(typeof(Rule)) {
-            // A new rule class appears in the editor only once it is added to this array and the
-            // array size is raised to match.
-            types = new Type[2];
-            types[0] = typeof(RuleForcedPitstops);
-            types[1] = typeof(RuleForcedTyreChanges);
         }
         /// <summary>
         /// Specifies whether multiselect is enabled.
@@ -38,6 +35,28 @@ namespace LFS_RulesController.Collections {
         /// </summary>
         protected override Type[] CreateNewItemTypes(){
             return types;
+        }
+        /// <summary>
+        /// Every rule needs the connection of the part being edited.
+        /// </summary>
+        protected override object CreateInstance(Type itemType) {
+            _insimCon = ((RaceEventPart)Context.Instance).InsimConnection;
+            return Activator.CreateInstance(itemType, _insimCon);
+        }
+        /// <summary>
+        /// Added and removed rules go through the part, so that they are activated with it and
+        /// their violations reach its listeners.
+        /// </summary>
+        protected override object SetItems(object editValue, object[] value) {
+            RaceEventPart part = (RaceEventPart)Context.Instance;
+            RulesCollection rules = (RulesCollection)editValue;
+            foreach (Rule r in new System.Collections.ArrayList(rules)) {
+                if (Array.IndexOf(value, r) < 0) part.RemoveRule(r);
+            }
+            foreach (Rule r in value) {
+                if (rules.IndexOf(r) < 0) part.AddRule(r);
+            }
+            return editValue;
         }
     }
 }

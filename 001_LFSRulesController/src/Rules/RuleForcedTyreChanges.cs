@@ -16,7 +16,7 @@ namespace LFS_RulesController.Rules
     {
         private bool _forcedTyreChange;
         private int _numberOfForcedTyreChanges;
-        private Dictionary<Player, int> _playersNumsOfTyreChanges;
+        private Dictionary<Player, int> _playersNumsOfTyreChanges = new Dictionary<Player, int>();
         private FullMotion.LiveForSpeed.InSim.EventHandlers.RaceTrackPlayerPitlaneHandler _h1;
         private FullMotion.LiveForSpeed.InSim.EventHandlers.RaceTrackPlayerPitStopBeginHandler _h2;
         private FullMotion.LiveForSpeed.InSim.EventHandlers.RaceTrackPlayerPitStopFinishHandler _h3;
@@ -61,18 +61,20 @@ namespace LFS_RulesController.Rules
         }
 
         /// <summary>
-        /// Only the pitlane handler is attached. Every activate must be paired with one deactivate,
-        /// because activating twice subscribes _h1 twice and a single removal detaches only one
-        /// copy.
+        /// The pitlane and pit stop handlers are attached. Every activate must be paired with one
+        /// deactivate, because activating twice subscribes them twice and a single removal detaches
+        /// only one copy.
         /// </summary>
         public override void activate()
         {
             _insimCon.insimHandler.RaceTrackPlayerPitlane += _h1;
+            _insimCon.insimHandler.RaceTrackPlayerPitStopBegin += _h2;
             _insimCon.insimHandler.SendMessage("/msg LFS_RC: ForcedTyreChangesRule active");
         }
         public override void deactivate()
         {
             _insimCon.insimHandler.RaceTrackPlayerPitlane -= _h1;
+            _insimCon.insimHandler.RaceTrackPlayerPitStopBegin -= _h2;
 
             _insimCon.insimHandler.SendMessage("/msg LFS_RC: ForcedTyreChangesRule deactivated");
         }
