@@ -57,16 +57,22 @@ namespace LFS_RulesController.Tests
         }
 
         [Fact]
-        public void UnreadablePacketIsDroppedAndTheLinkStays()
+        public void UnreadablePacketOrUnknownPlayerIsDroppedAndTheLinkStays()
         {
             using (FakeServer server = new FakeServer())
             {
-                InsimConnection con = Connect.To(server);
+                CatchingContext context = new CatchingContext();
+                InsimConnection con = Connect.To(server, context);
+                server.Send("RaceTrackPlayerLeave PlayerId=8");
+                server.Send("RaceTrackPlayerPits PlayerId=8");
+                server.Send("RaceTrackPlayerPitlane PlayerId=8 EventType=EnteredPitlane");
+                server.Send("RaceTrackPlayerLap PlayerId=8 LapsDone=1");
                 server.Send("NoSuchPacket A=1");
                 server.Send("RaceTrackConnection ConnectionId=x");
                 server.Send("RaceTrackConnection ConnectionId=3 Playername=Kim");
                 Wait.Until(() => con.PlayerList.Count == 1, "link lost");
                 Assert.Equal("Kim", con.PlayerList[0].Name);
+                Assert.Null(context.Error);
             }
         }
 

@@ -11,14 +11,14 @@ namespace LFS_RulesController.Tests
     public static class Connect
     {
         /// <summary>
-        /// Connects as MainWindow does, but with no synchronization context, so that packets are
-        /// handled on the reading thread in the order they arrive.
+        /// Connects as MainWindow does, but with no synchronization context (or the one given), so
+        /// that packets are handled on the reading thread in the order they arrive.
         /// </summary>
-        public static InsimConnection To(FakeServer server)
+        public static InsimConnection To(FakeServer server, SynchronizationContext context = null)
         {
             InsimConnection con = new InsimConnection("127.0.0.1", server.Port, "test", "pw");
             SynchronizationContext saved = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(null);
+            SynchronizationContext.SetSynchronizationContext(context);
             try
             {
                 con.enable();
@@ -29,6 +29,27 @@ namespace LFS_RulesController.Tests
             }
             server.Expect("Init ProgramName=test AdminPass=pw");
             return con;
+        }
+    }
+
+    /// <summary>
+    /// Handles each packet at once on the reading thread, and keeps what a handler throws instead
+    /// of letting it end the test run.
+    /// </summary>
+    public class CatchingContext : SynchronizationContext
+    {
+        public Exception Error;
+
+        public override void Post(SendOrPostCallback d, object state)
+        {
+            try
+            {
+                d(state);
+            }
+            catch (Exception ex)
+            {
+                Error = ex;
+            }
         }
     }
 

@@ -11,9 +11,9 @@ namespace LFS_RulesController.Tests
         /// The event as MainWindow builds it, with the qualifying taken out so that the race runs
         /// first.
         /// </summary>
-        private static RaceEvent RaceOnly(FakeServer server)
+        private static RaceEvent RaceOnly(FakeServer server, CatchingContext context = null)
         {
-            RaceEvent raceEvent = new RaceEvent(Connect.To(server));
+            RaceEvent raceEvent = new RaceEvent(Connect.To(server, context));
             raceEvent.RemoveEventPart(raceEvent.EventParts[0]);
             return raceEvent;
         }
@@ -23,14 +23,18 @@ namespace LFS_RulesController.Tests
         {
             using (FakeServer server = new FakeServer())
             {
-                RaceOnly(server).Start();
+                CatchingContext context = new CatchingContext();
+                RaceOnly(server, context).Start();
                 server.Expect("/msg LFS_RC: ForcedPitStopsRule active");
                 server.Send("RaceTrackRaceStart");
                 server.Expect("/rcm 2 pitstops required!");
                 server.Expect("/rcm_all");
                 DateTime announced = DateTime.Now;
+                server.Send("RaceTrackRaceStart");
+                server.Expect("/rcm 2 pitstops required!");
                 server.Expect("/rcc_all", 15);
                 Assert.True(DateTime.Now - announced > TimeSpan.FromSeconds(9));
+                Assert.Null(context.Error);
             }
         }
 
@@ -54,10 +58,13 @@ namespace LFS_RulesController.Tests
         {
             using (FakeServer server = new FakeServer())
             {
-                RaceEvent raceEvent = RaceOnly(server);
+                CatchingContext context = new CatchingContext();
+                RaceEvent raceEvent = RaceOnly(server, context);
                 LogRecorder log = LogRecorder.AsDefault();
                 RaceEventPart race = raceEvent.EventParts[0];
                 raceEvent.Start();
+                server.Send("RaceTrackPlayerPitlane PlayerId=8 EventType=EnteredPitlane");
+                server.Send("RaceTrackPlayerPitStopBegin PlayerId=8 LapsDone=2");
                 server.Send("RaceTrackPlayer PlayerId=7 Playername=^2Max Power");
                 server.Send("RaceTrackPlayerPitlane PlayerId=7 EventType=EnteredPitlane");
                 server.Expect("/rcm REMEMBER CHANGING TYRES!!!");
@@ -72,6 +79,7 @@ namespace LFS_RulesController.Tests
                 Assert.Equal(20, violation.Lap);
                 Assert.Equal("^2Max Power", violation.Player.Name);
                 Assert.IsType<RuleForcedTyreChanges>(violation.ViolatedRule);
+                Assert.Null(context.Error);
             }
         }
 
@@ -80,12 +88,15 @@ namespace LFS_RulesController.Tests
         {
             using (FakeServer server = new FakeServer())
             {
-                RaceEvent raceEvent = new RaceEvent(Connect.To(server));
+                CatchingContext context = new CatchingContext();
+                RaceEvent raceEvent = new RaceEvent(Connect.To(server, context));
                 raceEvent.Init();
                 Assert.Same(raceEvent.EventParts[0], raceEvent.NextPart);
                 raceEvent.Start();
                 Assert.Same(raceEvent.EventParts[1], raceEvent.NextPart);
                 server.Send("RaceTrackRaceStart");
+                server.Send("RaceTrackRaceStart");
+                server.Expect("/msg LFS_RC: Qualifying  - 15 Mins - STARTS!");
                 server.Expect("/msg LFS_RC: Qualifying  - 15 Mins - STARTS!");
                 server.Send("RaceTrackRaceEnd");
                 server.Expect("/msg LFS_RC: QUALI-SESSION ENDS!");
@@ -102,6 +113,7 @@ namespace LFS_RulesController.Tests
                 Wait.Briefly();
                 Assert.Single(server.Received, l => l.StartsWith("/msg SESSION Testrace"));
                 Assert.False(raceEvent.RunningPart.IsRunning);
+                Assert.Null(context.Error);
             }
         }
 

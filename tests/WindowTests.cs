@@ -119,6 +119,7 @@ namespace LFS_RulesController.Tests
                 server.Send("RaceTrackPlayer PlayerId=5 ConnectionId=0 Playername=AI 1 AI=true InPits=true");
                 Wait.Until(() => drivers.Items.Count == 2, "drivers missing");
                 ListViewItem joe = drivers.Items[0];
+                Assert.Equal(" Big Joe", joe.Text);
                 Assert.Equal(Color.Red, joe.ForeColor);
                 Assert.Equal("listViewGroup_ontrack", joe.Group.Name);
                 Assert.Equal(Color.Blue, drivers.Items[1].ForeColor);

@@ -250,6 +250,7 @@ namespace LFS_RulesController
         private void handler_RaceTrackPlayerLeave(InSimHandler sender, RaceTrackPlayerLeave e)
         {
             Player player = _playerList.getPlayerByID(e.PlayerId);
+            if (player == null) return;
             player.UpdateWith(e);
            
             if (OnPlayerDataUpdate != null)
@@ -259,6 +260,7 @@ namespace LFS_RulesController
         private void handler_RaceTrackPlayerPits(InSimHandler sender, RaceTrackPlayerPits e)
         {
             Player player = _playerList.getPlayerByID(e.PlayerId);
+            if (player == null) return;
             player.UpdateWith(e);
             if (OnPlayerDataUpdate != null)
                 OnPlayerDataUpdate(player);
@@ -267,6 +269,7 @@ namespace LFS_RulesController
         private void handler_RaceTrackPlayerPitlane(InSimHandler sender, RaceTrackPlayerPitlane e)
         {
             Player player = _playerList.getPlayerByID(e.PlayerId);
+            if (player == null) return;
             player.UpdateWith(e);
             if (OnPlayerDataUpdate != null)
                 OnPlayerDataUpdate(player);
@@ -275,6 +278,7 @@ namespace LFS_RulesController
         private void handler_RaceTrackPlayerLap(InSimHandler sender, RaceTrackPlayerLap e)
         {
             Player player = _playerList.getPlayerByID(e.PlayerId);
+            if (player == null) return;
             player.UpdateWith(e);
             if (OnPlayerDataUpdate != null)
                 OnPlayerDataUpdate(player);

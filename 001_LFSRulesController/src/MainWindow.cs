@@ -89,17 +89,17 @@ namespace LFS_RulesController
             {
                 ListViewItem e = new ListViewItem();
                 string pname = p.Name;
-                pname.Replace("^1", " ");
-                pname.Replace("^2", " ");
-                pname.Replace("^3", " ");
-                pname.Replace("^4", " ");
-                pname.Replace("^5", " ");
-                pname.Replace("^6", " ");
-                pname.Replace("^7", " ");
-                pname.Replace("^8", " ");
-                pname.Replace("^9", " ");
+                pname = pname.Replace("^1", " ");
+                pname = pname.Replace("^2", " ");
+                pname = pname.Replace("^3", " ");
+                pname = pname.Replace("^4", " ");
+                pname = pname.Replace("^5", " ");
+                pname = pname.Replace("^6", " ");
+                pname = pname.Replace("^7", " ");
+                pname = pname.Replace("^8", " ");
+                pname = pname.Replace("^9", " ");
                 e.Text = pname;
-                e.Name = pname;
+                e.Name = p.Name;
                 if (p.AI) e.ForeColor = Color.Blue;
                 // Admin is checked after AI, so a player who is both is shown in red.
                 if (p.IsAdmin) e.ForeColor = Color.Red;
@@ -132,9 +132,9 @@ namespace LFS_RulesController
 
         private void insim_OnPlayerDataUpdate(Player p)
         {
-            // Items are matched by their displayed text, which is the player name; with two
+            // Items are matched by their Name, which is the player name as sent; with two
             // players of the same name the first matching item is the one updated.
-            ListViewItem e = listView_players.FindItemWithText(p.Name);
+            ListViewItem e = listView_players.Items[p.Name];
             if (e != null)
             {
                 if (p.AI) e.ForeColor = Color.Blue;
@@ -186,7 +186,7 @@ namespace LFS_RulesController
         private void disconnectToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Logger.setDefaultChannel("mainLog");
-            insimCon.disable();
+            button_connect_Click(sender, e);
         }
 
         private void button_connect_Click(object sender, EventArgs e)
@@ -360,6 +360,7 @@ namespace LFS_RulesController
         private void button_stopEvent_Click(object sender, EventArgs e)
         {
             RaceEvent.Stop();
+            button_initEvent.Enabled = true;
         }
     }
 }

@@ -63,9 +63,10 @@ namespace LFS_RulesController
             _insimCon.insimHandler.SendMessage("/rcm Qualifying  - "+_durationInMinutes.ToString()+" Mins - STARTS!");
             _insimCon.insimHandler.SendMessage("/rcm_all");
 
-            // RunWorkerAsync throws if the worker is still busy, so a new start within 10 s of the
-            // previous one would fail.
-            _worker.RunWorkerAsync();
+            // A new start within 10 s of the previous one leaves the clearing to the worker that
+            // is still busy.
+            if (!_worker.IsBusy)
+                _worker.RunWorkerAsync();
         }
 
         protected override void RaceTrackRaceEndCB(InSimHandler sender, RaceTrackRaceEnd e)

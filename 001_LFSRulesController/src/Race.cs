@@ -74,7 +74,7 @@ namespace LFS_RulesController
             }
             // Runs after the session settings are sent and before the completion message.
             base.Init();
-            _insimCon.insimHandler.SendMessage("/msg LFS_RC: race configuration completed for '" + Name.ToString() + "'");
+            _insimCon.insimHandler.SendMessage("/msg LFS_RC: race configuration completed for '" + Name + "'");
         }
 
         /// <summary>

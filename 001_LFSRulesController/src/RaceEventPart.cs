@@ -130,19 +130,17 @@ namespace LFS_RulesController
         /// </summary>
         public virtual void Start()
         {
-            // Init runs before the running check, so calling Start twice activates the rules again
-            // and clears the collected violations.
-            Init();         // init, activates the rules of this part
-            _violations.Clear();
-
             if (!_isRunning)
             {
+                // A part that already runs keeps its active rules and its collected violations.
+                Init();         // init, activates the rules of this part
+                _violations.Clear();
+
                 // The server race events are subscribed only while the part runs; they are
                 // released in insim_RaceTrackRaceEnd.
                 _insimCon.insimHandler.RaceTrackRaceStart += insim_raceEventPartStartsHandler;
                 _insimCon.insimHandler.RaceTrackRaceEnd += insim_raceEventPartStopsHandler;
-                // Throws if Name is null.
-                _insimCon.insimHandler.SendMessage("/msg SESSION "+Name.ToString()+ " PreStart!!!");
+                _insimCon.insimHandler.SendMessage("/msg SESSION "+Name+ " PreStart!!!");
 
                 _isRunning = true;
             }

@@ -8,9 +8,9 @@ namespace LFS_RulesController.Converters
     {
         public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
         {
-            // True only when the destination is this converter's own type; every other
-            // destination, including string, goes to the expandable base.
-            if (destinationType == typeof(TyresConverter))
+            // True when the destination is the tyre type; every other destination, including
+            // string, goes to the expandable base.
+            if (destinationType == typeof(Tyres))
                 return true;
 
             return base.CanConvertTo(context, destinationType);

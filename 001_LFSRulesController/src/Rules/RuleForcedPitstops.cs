@@ -91,9 +91,10 @@ namespace LFS_RulesController.Rules
             _insimCon.insimHandler.SendMessage("/rcm " + _numberOfForcedPitstops.ToString() +  " pitstops required!");
             _insimCon.insimHandler.SendMessage("/rcm_all");
 
-            // The worker must be idle here. A second race start within the 10 seconds makes
-            // RunWorkerAsync throw.
-            _buttonHideWorker.RunWorkerAsync();
+            // A second race start within the 10 seconds leaves the clearing to the worker that
+            // is still busy.
+            if (!_buttonHideWorker.IsBusy)
+                _buttonHideWorker.RunWorkerAsync();
         }
 
         #endregion

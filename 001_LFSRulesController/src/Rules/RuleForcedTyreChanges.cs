@@ -87,6 +87,7 @@ namespace LFS_RulesController.Rules
         private void insim_RaceTrackPlayerPitStopBegin(InSimHandler sender, RaceTrackPlayerPitStopBegin e)
         {
             Player player = _insimCon.PlayerList.getPlayerByID(e.PlayerId);
+            if (player == null) return;
             int numberOfTyreChanges = 0;
             // Players with no entry yet start from zero.
             if (_playersNumsOfTyreChanges.ContainsKey(player))
@@ -116,6 +117,7 @@ namespace LFS_RulesController.Rules
         private void insim_RaceTrackPlayerPitlane(InSimHandler sender, RaceTrackPlayerPitlane e)
         {
             Player player = _insimCon.PlayerList.getPlayerByID(e.PlayerId);
+            if (player == null) return;
             switch (e.EventType)
             {
                 // The message text has to be set with /rcm before /rcm_ply shows it to that
