@@ -55,7 +55,7 @@ namespace LFS_RulesController
 
         }
 
-        protected override void RaceTrackRaceSartCB(InSimHandler sender, RaceTrackRaceStart e)
+        protected override void RaceTrackRaceStartCB(InSimHandler sender, RaceTrackRaceStart e)
         {
             _insimCon.insimHandler.SendMessage("/msg LFS_RC: Qualifying  - "+_durationInMinutes.ToString()+" Mins - STARTS!");
 

@@ -81,7 +81,7 @@ namespace LFS_RulesController
         /// Announces the start in the chat and in a race control message for all. A type other than
         /// Time or Laps announces nothing.
         /// </summary>
-        protected override void RaceTrackRaceSartCB(InSimHandler sender, RaceTrackRaceStart e)
+        protected override void RaceTrackRaceStartCB(InSimHandler sender, RaceTrackRaceStart e)
         {
 
             //write message to lfs info- channel

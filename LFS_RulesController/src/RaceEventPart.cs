@@ -176,7 +176,7 @@ namespace LFS_RulesController
         protected virtual void insim_RaceTrackRaceStart(FullMotion.LiveForSpeed.InSim.InSimHandler sender,
           FullMotion.LiveForSpeed.InSim.Events.RaceTrackRaceStart e)
         {
-            RaceTrackRaceSartCB(sender, e);
+            RaceTrackRaceStartCB(sender, e);
             callOnRaceEventPartStartHandler();
         }
 
@@ -204,7 +204,7 @@ namespace LFS_RulesController
         }
         #endregion
 
-        protected virtual void RaceTrackRaceSartCB(FullMotion.LiveForSpeed.InSim.InSimHandler sender,
+        protected virtual void RaceTrackRaceStartCB(FullMotion.LiveForSpeed.InSim.InSimHandler sender,
             FullMotion.LiveForSpeed.InSim.Events.RaceTrackRaceStart e)
         {
             // to be overwritten

@@ -12,7 +12,7 @@ namespace LFS_RulesController.Rules
         private bool _forcedPitstops;
         private int _numberOfForcedPitstops;
         private LfsButton _msgButton = new LfsButton(1);
-        private RaceTrackRaceStartHandler _h1;
+        private RaceTrackRaceStartHandler _raceStartHandler;
         private BackgroundWorker _buttonHideWorker;
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace LFS_RulesController.Rules
             _msgButton.Width = 40;
             _msgButton.Color = FullMotion.LiveForSpeed.InSim.Enums.ButtonColor.TitleText;
             // Kept in a field so activate and deactivate add and remove the same delegate.
-            _h1 = new RaceTrackRaceStartHandler(insim_RaceTrackRaceStart);
+            _raceStartHandler = new RaceTrackRaceStartHandler(insim_RaceTrackRaceStart);
             _buttonHideWorker = new BackgroundWorker();
             _buttonHideWorker.DoWork += new DoWorkEventHandler(_buttonHideWorker_DoWork);
         }
@@ -67,7 +67,7 @@ namespace LFS_RulesController.Rules
             if (_forcedPitstops)
             {
                 //send message to lfs when race starts
-                _insimCon.insimHandler.RaceTrackRaceStart += _h1; 
+                _insimCon.insimHandler.RaceTrackRaceStart += _raceStartHandler; 
             }
             else //forcedpitstops is disabled - tell lfs to not force pitstops
             {
@@ -80,7 +80,7 @@ namespace LFS_RulesController.Rules
             _insimCon.insimHandler.SendMessage("/msg LFS_RC: ForcedPitStopsRule deactivated");
             // If the handler was never added because the rule was disabled, this removal does
             // nothing.
-            _insimCon.insimHandler.RaceTrackRaceStart -= _h1;
+            _insimCon.insimHandler.RaceTrackRaceStart -= _raceStartHandler;
         }
 
 

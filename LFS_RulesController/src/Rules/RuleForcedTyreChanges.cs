@@ -17,9 +17,9 @@ namespace LFS_RulesController.Rules
         private bool _forcedTyreChange;
         private int _numberOfForcedTyreChanges;
         private Dictionary<Player, int> _playersNumsOfTyreChanges = new Dictionary<Player, int>();
-        private FullMotion.LiveForSpeed.InSim.EventHandlers.RaceTrackPlayerPitlaneHandler _h1;
-        private FullMotion.LiveForSpeed.InSim.EventHandlers.RaceTrackPlayerPitStopBeginHandler _h2;
-        private FullMotion.LiveForSpeed.InSim.EventHandlers.RaceTrackPlayerPitStopFinishHandler _h3;
+        private FullMotion.LiveForSpeed.InSim.EventHandlers.RaceTrackPlayerPitlaneHandler _pitlaneHandler;
+        private FullMotion.LiveForSpeed.InSim.EventHandlers.RaceTrackPlayerPitStopBeginHandler _pitStopBeginHandler;
+        private FullMotion.LiveForSpeed.InSim.EventHandlers.RaceTrackPlayerPitStopFinishHandler _pitStopFinishHandler;
 
         public RuleForcedTyreChanges(InsimConnection insimCon)
             : base(insimCon)
@@ -29,9 +29,9 @@ namespace LFS_RulesController.Rules
             _numberOfForcedTyreChanges = 2;
             Name = "ForcedTyresChangeRule";
 
-            _h1 = new FullMotion.LiveForSpeed.InSim.EventHandlers.RaceTrackPlayerPitlaneHandler(insim_RaceTrackPlayerPitlane);
-            _h2 = new FullMotion.LiveForSpeed.InSim.EventHandlers.RaceTrackPlayerPitStopBeginHandler(insim_RaceTrackPlayerPitStopBegin);
-            _h3 = new FullMotion.LiveForSpeed.InSim.EventHandlers.RaceTrackPlayerPitStopFinishHandler(insim_RaceTrackPlayerPitStopFinish);
+            _pitlaneHandler = new FullMotion.LiveForSpeed.InSim.EventHandlers.RaceTrackPlayerPitlaneHandler(insim_RaceTrackPlayerPitlane);
+            _pitStopBeginHandler = new FullMotion.LiveForSpeed.InSim.EventHandlers.RaceTrackPlayerPitStopBeginHandler(insim_RaceTrackPlayerPitStopBegin);
+            _pitStopFinishHandler = new FullMotion.LiveForSpeed.InSim.EventHandlers.RaceTrackPlayerPitStopFinishHandler(insim_RaceTrackPlayerPitStopFinish);
 
 
         }
@@ -67,14 +67,14 @@ namespace LFS_RulesController.Rules
         /// </summary>
         public override void activate()
         {
-            _insimCon.insimHandler.RaceTrackPlayerPitlane += _h1;
-            _insimCon.insimHandler.RaceTrackPlayerPitStopBegin += _h2;
+            _insimCon.insimHandler.RaceTrackPlayerPitlane += _pitlaneHandler;
+            _insimCon.insimHandler.RaceTrackPlayerPitStopBegin += _pitStopBeginHandler;
             _insimCon.insimHandler.SendMessage("/msg LFS_RC: ForcedTyreChangesRule active");
         }
         public override void deactivate()
         {
-            _insimCon.insimHandler.RaceTrackPlayerPitlane -= _h1;
-            _insimCon.insimHandler.RaceTrackPlayerPitStopBegin -= _h2;
+            _insimCon.insimHandler.RaceTrackPlayerPitlane -= _pitlaneHandler;
+            _insimCon.insimHandler.RaceTrackPlayerPitStopBegin -= _pitStopBeginHandler;
 
             _insimCon.insimHandler.SendMessage("/msg LFS_RC: ForcedTyreChangesRule deactivated");
         }
