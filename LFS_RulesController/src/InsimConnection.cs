@@ -219,7 +219,7 @@ namespace LFS_RulesController
         private void handler_LFSState(InSimHandler sender, State e) {
             // Each state packet replaces the snapshot with a fresh copy made by the implicit
             // operator.
-            _lfsState = (LFSState)e;
+            _lfsState = e;
             if (OnLFSStateChanged != null)
                 OnLFSStateChanged();
         }

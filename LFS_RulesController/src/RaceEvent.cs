@@ -53,8 +53,7 @@ namespace LFS_RulesController
             if (_eventParts.Count > 0)
             {
                // The event always starts from the first part, whatever NextPart currently holds.
-               RaceEventPart rep = _eventParts[0];
-               StartRaceEventPart(rep);
+               StartRaceEventPart(_eventParts[0]);
             }
         }
 

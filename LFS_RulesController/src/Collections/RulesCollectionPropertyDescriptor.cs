@@ -37,16 +37,14 @@ namespace LFS_RulesController.Collections {
 
         public override string DisplayName {
             get {
-                // Assumes every element is a Rule. The row shows the rule's Name instead of
-                // "#index".
-                Rule rule = (Rule)collection[index];
-                return rule.Name;
+                // The row shows the rule's Name instead of "#index".
+                return collection[index].Name;
             }
         }
 
         public override string Description {
             get {
-                Rule rule = (Rule)collection[index];
+                Rule rule = collection[index];
                 StringBuilder sb = new StringBuilder();
                 sb.Append(rule.Name);
                 return sb.ToString();

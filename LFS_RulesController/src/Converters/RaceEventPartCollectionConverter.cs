@@ -38,7 +38,6 @@ namespace LFS_RulesController.Converters
             // appear as expandable children.
             if (destType == typeof(string) && value is RaceEventPartCollection)
             {
-                RaceEventPartCollection v = (RaceEventPartCollection)value;
                 return string.Format("(collection)");
             }
 

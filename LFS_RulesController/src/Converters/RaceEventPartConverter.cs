@@ -36,7 +36,6 @@ namespace LFS_RulesController.Converters
             // reach the fields.
             if (destType == typeof(string) && value is RaceEventPart)
             {
-                RaceEventPart v = (RaceEventPart)value;
                 return string.Format("(event part)");
             }
 

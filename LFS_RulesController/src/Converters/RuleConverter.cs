@@ -33,11 +33,9 @@ namespace LFS_RulesController.Converters
 
         public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo info, object value, Type destType)
         {
-            // Every rule shows as the fixed text "(rule)" in a property grid, whatever its Name;
-            // the cast value is not used.
+            // Every rule shows as the fixed text "(rule)" in a property grid, whatever its Name.
             if (destType == typeof(string) && value is Rule)
             {
-                Rule v = (Rule)value;
                 return string.Format("(rule)");
             }
             return base.ConvertTo(context, info, value, destType);

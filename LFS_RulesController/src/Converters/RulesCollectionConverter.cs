@@ -48,7 +48,6 @@ namespace LFS_RulesController.Converters
         {
             if (destType == typeof(string) && value is RulesCollection)
             {
-                RulesCollection v = (RulesCollection)value;
                 return string.Format("(collection)");
             }
 
